@@ -18,7 +18,7 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        public static bool isInitialized { get; private set; }
+        public static bool isInitialized { get; internal set; }
 
         /// <summary>
         /// Set by tests only: no ad is loaded, so none is ready.

@@ -58,9 +58,10 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One frame: Start where due, Update, the coroutines, LateUpdate, then any scene load.
+        /// One frame: Start where due, the player's input (as Unity's event system handles it, in
+        /// Update), Update, the coroutines, LateUpdate, then any scene load. True when it loaded one.
         /// </summary>
-        public static void Frame()
+        public static bool Frame(Action input = null)
         {
             Time.deltaTime = step * Time.timeScale;
             time += Time.deltaTime;
@@ -73,6 +74,7 @@ namespace UnityEngine
                     Call(b, "Start");
                 }
             }
+            input?.Invoke();
             foreach (MonoBehaviour b in Live().Where(b => b.startCalled))
             {
                 Call(b, "Update");
@@ -88,14 +90,16 @@ namespace UnityEngine
             {
                 Call(b, "LateUpdate");
             }
-            if (pendingAsync != null && pendingAsync.allowSceneActivation)
+            if (pendingLoad == null && pendingAsync != null && pendingAsync.allowSceneActivation)
             {
                 pendingLoad = pendingAsync.sceneName;
             }
-            if (pendingLoad != null)
+            if (pendingLoad == null)
             {
-                Load();
+                return false;
             }
+            Load();
+            return true;
         }
 
         /// <summary>

@@ -1,0 +1,330 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using FluffyUnderware.Curvy.Controllers;
+
+/// <summary>
+/// The six scenes of the build list, each building the objects that its scripts use, wired as the
+/// inspector wires them. Art is left out: models are plain objects, the click an empty AudioClip.
+/// Objects that a player taps or crosses are named after the script that they hold.
+/// </summary>
+public static class Scenes
+{
+    static readonly AudioClip click = new AudioClip();
+    static GameObject canvas;
+
+    public static void Add()
+    {
+        EngineHost.AddScene("Main Menu", MainMenu);
+        EngineHost.AddScene("Mode Select", ModeSelect);
+        EngineHost.AddScene("Bike Select", BikeSelect);
+        EngineHost.AddScene("Level Select", LevelSelect);
+        EngineHost.AddScene("Objectives", Objectives);
+        EngineHost.AddScene("Game", Game);
+    }
+
+    static void MainMenu()
+    {
+        Canvas();
+        Make("Adcalling").AddComponent<GoogleMobileAdsDemoScript>();
+        var menu = Make("MainMenuHandler", canvas).AddComponent<MainMenuHandler>();
+        menu.settings = Make("Settings", canvas, false);
+        menu.exit = Make("Exit", canvas, false);
+        menu.buttonClip = click;
+    }
+
+    static void ModeSelect()
+    {
+        Canvas();
+        AdMaster();
+        Make("ModeHandler", canvas).AddComponent<ModeHandler>().buttonClip = click;
+    }
+
+    static void BikeSelect()
+    {
+        Canvas();
+        AdMaster();
+        var garage = Make("BikeSelectHandler", canvas).AddComponent<BikeSelectHandler>();
+        garage.bikes = Enumerable.Range(1, 4).Select(n =>
+        {
+            var bike = Make("Bike " + n, canvas, n == 1);
+            var model = Make("Model", bike);
+            model.AddComponent<Animator>();
+            model.AddComponent<BikeWheelAnimator>();
+            Label("Price", bike, n == 1 ? "Free" : (4000 + 2000 * n).ToString());
+            Make("Lock", bike);
+            Make("Lock Shade", bike);
+            Make("Buy", bike);
+            return bike;
+        }).ToArray();
+        garage.coins = Label("Coins", canvas).GetComponent<Text>();
+        garage.nextButton = Make("Play", canvas);
+        garage.lowCash = Make("Low Cash", canvas, false);
+        garage.watchVideoBox = Make("Watch Video", canvas, false);
+        garage.videoNotAvailable = Make("Video Not Available", canvas, false);
+        garage.buttonClip = click;
+    }
+
+    static void LevelSelect()
+    {
+        Canvas();
+        var levels = Make("LevelMenuHandler", canvas).AddComponent<LevelMenuHandler>();
+        levels.raceLevels = Make("Race Levels", canvas);
+        levels.timeLevels = Make("Time Levels", canvas);
+        levels.raceLevel = LevelButtons("Race Level", levels.raceLevels);
+        levels.timeLevel = LevelButtons("Time Level", levels.timeLevels);
+        levels.buttonClip = click;
+        Label("Coins", canvas).AddComponent<CoinsHandler>();
+    }
+
+    /// <summary>
+    /// Five buttons: child 0 the unlocked look, child 1 the lock; level 1 unlocked.
+    /// </summary>
+    static GameObject[] LevelButtons(string name, GameObject panel)
+    {
+        return Enumerable.Range(1, 5).Select(n =>
+        {
+            var button = Make(name + " " + n, panel);
+            Make("Open", button, n == 1);
+            Make("Lock", button, n > 1);
+            return button;
+        }).ToArray();
+    }
+
+    static void Objectives()
+    {
+        Canvas();
+        Make("Adcalling").AddComponent<GoogleMobileAdsDemoScript>();
+        var objectives = Make("ObjectivesMenuHandler", canvas).AddComponent<ObjectivesMenuHandler>();
+        objectives.raceObjectives = Enumerable.Range(1, 5).Select(n => Make("Race Objective " + n, canvas, false)).ToArray();
+        objectives.timeObjectives = Enumerable.Range(1, 5).Select(n => Make("Time Objective " + n, canvas, false)).ToArray();
+        objectives.loading = Make("Loading", canvas, false);
+        var bar = objectives.loading.AddComponent<LoadingBarHandler>();
+        bar.fillBar = Make("Fill", objectives.loading);
+        bar.fillBar.AddComponent<Image>().fillAmount = 0;
+        objectives.buttonClip = click;
+    }
+
+    static void Game()
+    {
+        // Made first: its Awake spawns the bike that the other scripts look up.
+        var selecter = Make("InGameModeSelecter").AddComponent<InGameModeSelecter>();
+        var prefabs = Make("Bike Prefabs", selecter.gameObject, false);
+        selecter.bikePrefab = Enumerable.Range(1, 4).Select(n => Bike(n, prefabs)).ToArray();
+        selecter.spawnPointFreeMode = Point("Free Spawn Point", 0, 0);
+        selecter.timeModeSpawnPoint = Enumerable.Range(1, 5).Select(n => Point("Time Spawn Point " + n, 100 * n, 0)).ToArray();
+        selecter.raceSpawnpoint = Enumerable.Range(1, 5).Select(n => Point("Race Spawn Point " + n, 100 * n, 500)).ToArray();
+
+        var camera = Make("Main Camera", null, true, "MainCamera");
+        camera.AddComponent<Camera>();
+        camera.transform.position = new Vector3(0, 5, -10);
+        Canvas();
+        AdMaster();
+        Make("Adcalling").AddComponent<GoogleMobileAdsDemoScript>();
+
+        var controls = Make("Bike Controls", canvas);
+        var pause = Make("Pause", canvas);
+        var pauseMenu = Make("Pause Menu", canvas, false);
+        var timer = Make("Time Mode Timer", canvas, false);
+        Make("Clock", timer);
+        Label("Time", timer);
+        var countdown = Make("Race Timer", canvas, false);
+        Label("Count", countdown);
+        var laps = Make("Laps", canvas, false);
+        Label("Lap", Make("Lap Box", laps));
+        var position = Make("Position", canvas, false);
+        var place = Label("Place", Make("Place Box", position)).GetComponent<Text>();
+
+        var gameOver = Make("GameOverHandler", canvas, false);
+        var gameOverHandler = gameOver.AddComponent<GameOverHandler>();
+        gameOverHandler.bikeControls = controls;
+        gameOverHandler.pause = pause;
+        gameOverHandler.laps = laps;
+        gameOverHandler.position = position;
+        gameOverHandler.buttonClip = click;
+        var raceWin = Make("Race Win", canvas, false);
+        var complete = Make("TimeLevelCompleteHandler", canvas, false);
+        complete.AddComponent<TimeLevelCompleteHandler>().buttonClip = click;
+        var watchVideo = Make("RewardTimeHandler", canvas, false);
+        watchVideo.AddComponent<RewardTimeHandler>();
+        var fireworks = Make("Fireworks", canvas, false);
+        var box = Make("AnimationHandler", canvas);
+        box.AddComponent<AnimationHandler>().images = new[] { Make("Idle", box), Make("Transforming", box) };
+        Make("Front Wheel Arrow", canvas).AddComponent<FrontWheelRotationHandler>();
+        Make("Back Wheel Arrow", canvas).AddComponent<BackWheelRotationHandler>();
+        Label("Coins", canvas).AddComponent<CoinsHandler>();
+
+        selecter.timeLevels = Enumerable.Range(1, 5).Select(n =>
+        {
+            var level = Make("Time Level " + n, null, false);
+            Trigger<TimeModeStartHandler>(level, true);
+            var chain = Trigger<CheckpointsTimeLevelHandler>(level, true);
+            chain.Checkpoints = new[]
+            {
+                Trigger<CP1Handler>(chain.gameObject, false).gameObject,
+                Trigger<CP2Handler>(chain.gameObject, false).gameObject,
+                Trigger<CP3Handler>(chain.gameObject, false).gameObject
+            };
+            var finish = Trigger<TimeModeFinishHandler>(level, false);
+            finish.gameObject.AddComponent<MeshRenderer>();
+            finish.bikeControls = controls;
+            finish.pause = pause;
+            finish.timeModeTimer = timer;
+            finish.timeLevelComplete = complete;
+            finish.fireworks = fireworks;
+            chain.finishLine = finish.gameObject;
+            return level;
+        }).ToArray();
+
+        selecter.raceLevels = Enumerable.Range(1, 5).Select(n =>
+        {
+            var level = Make("Race Level " + n, null, false);
+            Trigger<RaceStartHandler>(level, true);
+            var activator = Trigger<RaceCPFinishActivator>(level, true);
+            var lap = Trigger<LapCheckpointHandler>(level, false);
+            lap.laps = laps;
+            var finish = Trigger<RaceFinishHandler>(level, false);
+            finish.gameObject.AddComponent<MeshRenderer>();
+            finish.fireworks = fireworks;
+            finish.laps = laps;
+            finish.position = position;
+            finish.raceWin = raceWin;
+            finish.gameOver = gameOver;
+            finish.bikeControls = controls;
+            finish.pause = pause;
+            var positionCheckpoint = Trigger<PositionCalculationHandler>(level, true);
+            positionCheckpoint.position = place;
+            finish.finalPositionCheckpoint = positionCheckpoint.gameObject;
+            var midway = Make("Midway Blocks", level, false);
+            Trigger<MidwayBlocksHandler>(level, true).midpointBlocks = midway;
+            Trigger<BlockReActivationHandler>(level, true).blocks = Make("Blocks", level);
+            activator.lapCheckpoint = lap.gameObject;
+            activator.raceFinishPoint = finish.gameObject;
+            activator.midpointBlocks = midway;
+            Opponent(level, 1);
+            Opponent(level, 2);
+            return level;
+        }).ToArray();
+
+        selecter.TimeModeTimer = timer;
+        selecter.raceTimer = countdown;
+        selecter.laps = laps;
+        selecter.position = position;
+
+        var raceController = Make("RaceController").AddComponent<RaceController>();
+        raceController.laps = laps;
+        raceController.position = position;
+        var raceTimer = Make("RaceTimerHandler").AddComponent<RaceTimerHandler>();
+        raceTimer.raceTimer = countdown;
+        raceTimer.laps = laps;
+        raceTimer.position = position;
+        var timeTimer = Make("TimeModeTimerHandler").AddComponent<TimeModeTimerHandler>();
+        timeTimer.timer = timer;
+        timeTimer.gameOver = gameOver;
+        timeTimer.bikeControls = controls;
+        timeTimer.pause = pause;
+        timeTimer.watchVideo = watchVideo;
+        timeTimer.timeLimit = 60;
+        var pauser = Make("PauseHandler").AddComponent<PauseHandler>();
+        pauser.pauseButton = pause;
+        pauser.pauseMenu = pauseMenu;
+        pauser.bikeControls = controls;
+        pauser.timeModeTimer = timer;
+        pauser.laps = laps;
+        pauser.position = position;
+        pauser.raceTimer = countdown;
+        pauser.buttonClip = click;
+        var free = Make("FreeModeHandler").AddComponent<FreeModeHandler>();
+        free.bikePrefab = selecter.bikePrefab[0];
+        free.spawnPoint = selecter.spawnPointFreeMode;
+
+        // One car in the camera's view, one far behind it.
+        TrafficCar(1, 40);
+        TrafficCar(2, -200);
+    }
+
+    /// <summary>
+    /// A bike prefab: the player's collider, body and controller, with the transforming model and
+    /// the wheels.
+    /// </summary>
+    static GameObject Bike(int n, GameObject holder)
+    {
+        var bike = Make("Bike " + n, holder, true, "Player");
+        bike.AddComponent<Collider>();
+        bike.AddComponent<Rigidbody>();
+        var control = bike.AddComponent<BikeControl>();
+        control.topSpeed = 80 + 10 * n;
+        control.boost = 20;
+        Make("Transformer", bike, true, "Transformer").AddComponent<Animator>();
+        Make("Front Wheel", bike, true, "Front Wheel");
+        Make("Back Wheel", bike, true, "Back Wheel");
+        return bike;
+    }
+
+    static void Opponent(GameObject level, int n)
+    {
+        var opponent = Make("Opponent " + n, level, true, "Opponent" + n);
+        opponent.AddComponent<SplineController>();
+        var model = Make("Model", opponent);
+        model.AddComponent<Animator>();
+        model.AddComponent<OpponentAnimationHandler>().oppPlayer = opponent;
+        model.AddComponent<OpponentBikeAnimationHandler>();
+        Make("Collider", opponent, true, "opp" + n + "Collider").AddComponent<Collider>();
+    }
+
+    static void TrafficCar(int n, float z)
+    {
+        var car = Make("Traffic Car " + n, null, true, "Traffic Car");
+        car.transform.position = new Vector3(0, 0, z);
+        car.AddComponent<Collider>();
+        car.AddComponent<SplineController>().Speed = 5;
+        car.AddComponent<ActiveInactiveHandler>();
+        Trigger<CarStopHandler>(car, true);
+    }
+
+    static GameObject Point(string name, float x, float z)
+    {
+        var point = Make(name);
+        point.transform.position = new Vector3(x, 0, z);
+        return point;
+    }
+
+    /// <summary>
+    /// A trigger collider holding the script T, named after it.
+    /// </summary>
+    static T Trigger<T>(GameObject parent, bool active) where T : MonoBehaviour, new()
+    {
+        var trigger = Make(typeof(T).Name, parent, active);
+        trigger.AddComponent<Collider>();
+        return trigger.AddComponent<T>();
+    }
+
+    static void Canvas()
+    {
+        canvas = Make("Canvas");
+        canvas.AddComponent<AudioSource>();
+    }
+
+    static void AdMaster()
+    {
+        Make("AdMaster").AddComponent<UnityAdsHandler>().UnityAdsId = "1234567";
+    }
+
+    static GameObject Label(string name, GameObject parent, string text = "")
+    {
+        var label = Make(name, parent);
+        label.AddComponent<Text>().text = text;
+        return label;
+    }
+
+    static GameObject Make(string name, GameObject parent = null, bool active = true, string tag = "Untagged")
+    {
+        var o = new GameObject(name) { tag = tag };
+        if (parent != null)
+        {
+            o.transform.parent = parent.transform;
+        }
+        o.SetActive(active);
+        return o;
+    }
+}
