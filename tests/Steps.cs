@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
@@ -54,7 +55,53 @@ static class Steps
         return said;
     }
 
+    public static readonly string[] FreeRun = { "MainMenuHandler OnPlay", "ModeHandler OnFreeRun", "wait 4" };
+
+    /// <summary>
+    /// From a clean start through Race, bike 1 and race level n into "Game", where the countdown
+    /// has just begun; then the given lines.
+    /// </summary>
+    public static void Race(int level, params string[] then)
+    {
+        Start();
+        Play("MainMenuHandler OnPlay", "ModeHandler OnRace", "BikeSelectHandler OnNext",
+            "LevelMenuHandler OnRaceLevelClick " + level, "ObjectivesMenuHandler OnNext", "wait 4");
+        Play(then);
+    }
+
+    public static void TimeAttack(int level, params string[] then)
+    {
+        Start();
+        Play("MainMenuHandler OnPlay", "ModeHandler OnTimeAttack", "BikeSelectHandler OnNext",
+            "LevelMenuHandler OnTimeLevelClick " + level, "ObjectivesMenuHandler OnNext", "wait 4");
+        Play(then);
+    }
+
+    /// <summary>
+    /// The position checkpoint crossed in the given place: the opponents ahead cross first.
+    /// </summary>
+    public static string[] Crossing(int place)
+    {
+        var lines = new System.Collections.Generic.List<string>();
+        for (int i = 1; i < place; i++)
+        {
+            lines.Add("PositionCalculationHandler OnTriggerEnter opp" + i + "Collider");
+        }
+        lines.Add("PositionCalculationHandler OnTriggerEnter Player");
+        return lines.ToArray();
+    }
+
+    /// <summary>
+    /// Two laps to the finish line, past the position checkpoint in the given place.
+    /// </summary>
+    public static string[] Finish(int place)
+    {
+        return Crossing(place).Concat(new[] { "RaceCPFinishActivator OnTriggerEnter Player", "LapCheckpointHandler OnTriggerEnter Player",
+            "RaceCPFinishActivator OnTriggerEnter Player", "RaceFinishHandler OnTriggerEnter Player" }).ToArray();
+    }
+
     public static string Scene() => SceneManager.GetActiveScene().name;
     public static bool Shown(string name) => GameObject.Find(name) != null;
+    public static bool Frozen => InGameModeSelecter.playerTemp.GetComponent<Rigidbody>().isKinematic;
     public static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
 }
