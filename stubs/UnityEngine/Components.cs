@@ -44,9 +44,12 @@ namespace UnityEngine
             state = stateName;
         }
 
+        /// <summary>
+        /// Writes a new table, so a copy made by Instantiate never shares the original's values.
+        /// </summary>
         public void SetFloat(string name, float value)
         {
-            floats[name] = value;
+            floats = new Dictionary<string, float>(floats) { [name] = value };
         }
     }
 
