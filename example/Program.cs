@@ -23,10 +23,10 @@ public static class Program
     }
 
     /// <summary>
-    /// "wait S" lets S seconds of game time run. "OBJECT METHOD [ARG]" sends METHOD, within the
-    /// next frame, to the active object of that name: a tap, ARG an int where it parses as one,
-    /// or, for OnTriggerEnter, Stay and Exit, a crossing by the Collider of the object tagged ARG.
-    /// A scene loaded by the frame gets its first frame before the screen is printed.
+    /// "wait S" lets S seconds of game time run. "TRIGGER OnTriggerEnter TAG" (also Stay and Exit)
+    /// is a crossing of the active object TRIGGER by the Collider of the object tagged TAG. Any other
+    /// line is the name of a button on screen, tapped within the next frame. A scene loaded by the
+    /// frame gets its first frame before the screen is printed.
     /// </summary>
     public static void Play(string line)
     {
@@ -36,20 +36,26 @@ public static class Program
         {
             EngineHost.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
         }
-        else if (words.Length > 1)
+        else if (words.Length > 2 && words[1].StartsWith("OnTrigger"))
         {
-            GameObject target = GameObject.Find(words[0]);
-            object arg = words.Length > 2 ? int.TryParse(words[2], out int n) ? n : words[2] : null;
-            if (words[1].StartsWith("OnTrigger") && arg != null)
+            GameObject trigger = GameObject.Find(words[0]);
+            Collider other = GameObject.FindWithTag(words[2])?.GetComponent<Collider>();
+            if (trigger == null || other == null)
             {
-                arg = GameObject.FindWithTag(words[2])?.GetComponent<Collider>();
-            }
-            if (target == null || arg == null && words.Length > 2)
-            {
-                Console.WriteLine("No active object named " + (target == null ? words[0] : "with the tag " + words[2]));
+                Console.WriteLine(trigger == null ? "No active object named " + words[0] : "No active object with the tag " + words[2]);
                 return;
             }
-            input = () => target.SendMessage(words[1], arg);
+            input = () => trigger.SendMessage(words[1], other);
+        }
+        else if (line.Trim() != "")
+        {
+            Button button = GameObject.Find(line.Trim())?.GetComponent<Button>();
+            if (button == null)
+            {
+                Console.WriteLine("No button named " + line.Trim() + " on screen");
+                return;
+            }
+            input = () => button.target.gameObject.SendMessage(button.method, button.argument);
         }
         if (EngineHost.Frame(input))
         {

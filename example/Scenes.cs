@@ -6,7 +6,7 @@ using FluffyUnderware.Curvy.Controllers;
 /// <summary>
 /// The six scenes of the build list, each building the objects that its scripts use, wired as the
 /// inspector wires them. Art is left out: models are plain objects, the click an empty AudioClip.
-/// Objects that a player taps or crosses are named after the script that they hold.
+/// Triggers are named after the script that they hold, buttons as the player reads them.
 /// </summary>
 public static class Scenes
 {
@@ -27,40 +27,63 @@ public static class Scenes
     {
         Canvas();
         Make("Adcalling").AddComponent<GoogleMobileAdsDemoScript>();
-        var menu = Make("MainMenuHandler", canvas).AddComponent<MainMenuHandler>();
-        menu.settings = Make("Settings", canvas, false);
-        menu.exit = Make("Exit", canvas, false);
+        var menu = Make("MainMenuHandler").AddComponent<MainMenuHandler>();
         menu.buttonClip = click;
+        Wire(Make("Play", canvas), menu, "OnPlay");
+        Wire(Make("Settings", canvas), menu, "OnSettings");
+        Wire(Make("Exit", canvas), menu, "OnExit");
+        Wire(Make("Rate Us", canvas), menu, "OnRateUs");
+        Wire(Make("More Games", canvas), menu, "OnMoreGames");
+        Wire(Make("Water Dirt Bike", canvas), menu, "OnWaterDirtBike");
+        Wire(Make("Police Crime City", canvas), menu, "OnPoliceCrimeCity");
+        Wire(Make("Grand Robot Battle", canvas), menu, "OnGrandRobotBattle");
+        menu.settings = Make("Settings Panel", canvas, false);
+        Wire(Make("Tilt", menu.settings), menu, "OnTilt");
+        Wire(Make("Arrows", menu.settings), menu, "OnArrows");
+        Wire(Make("Close", menu.settings), menu, "OnCross");
+        menu.exit = Make("Exit Panel", canvas, false);
+        Wire(Make("Yes", menu.exit), menu, "OnYes");
+        Wire(Make("No", menu.exit), menu, "OnNo");
     }
 
     static void ModeSelect()
     {
         Canvas();
         AdMaster();
-        Make("ModeHandler", canvas).AddComponent<ModeHandler>().buttonClip = click;
+        var modes = Make("ModeHandler").AddComponent<ModeHandler>();
+        modes.buttonClip = click;
+        Wire(Make("Race", canvas), modes, "OnRace");
+        Wire(Make("Time Attack", canvas), modes, "OnTimeAttack");
+        Wire(Make("Free Run", canvas), modes, "OnFreeRun");
     }
 
     static void BikeSelect()
     {
         Canvas();
         AdMaster();
-        var garage = Make("BikeSelectHandler", canvas).AddComponent<BikeSelectHandler>();
+        var garage = Make("BikeSelectHandler").AddComponent<BikeSelectHandler>();
         garage.bikes = Enumerable.Range(1, 4).Select(n =>
         {
             var bike = Make("Bike " + n, canvas, n == 1);
             var model = Make("Model", bike);
             model.AddComponent<Animator>();
             model.AddComponent<BikeWheelAnimator>();
-            Label("Price", bike, n == 1 ? "Free" : (4000 + 2000 * n).ToString());
+            Label("Price", bike, n == 1 ? "Free" : (2000 + 2000 * n).ToString());
             Make("Lock", bike);
             Make("Lock Shade", bike);
-            Make("Buy", bike);
+            Wire(Make("Buy", bike), garage, "OnBuy");
             return bike;
         }).ToArray();
         garage.coins = Label("Coins", canvas).GetComponent<Text>();
-        garage.nextButton = Make("Play", canvas);
+        Wire(Make("Previous Bike", canvas), garage, "OnPreviousBike");
+        Wire(Make("Next Bike", canvas), garage, "OnNextBike");
+        Wire(Make("Back", canvas), garage, "OnBack");
+        garage.nextButton = Wire(Make("Play", canvas), garage, "OnNext");
+        Wire(Make("Watch Video", canvas), garage, "OnWatchVideo");
         garage.lowCash = Make("Low Cash", canvas, false);
-        garage.watchVideoBox = Make("Watch Video", canvas, false);
+        garage.watchVideoBox = Make("Video Box", canvas, false);
+        Wire(Make("Play Video", garage.watchVideoBox), garage, "OnVideo");
+        Wire(Make("Close", garage.watchVideoBox), garage, "OnCross");
         garage.videoNotAvailable = Make("Video Not Available", canvas, false);
         garage.buttonClip = click;
     }
@@ -68,26 +91,29 @@ public static class Scenes
     static void LevelSelect()
     {
         Canvas();
-        var levels = Make("LevelMenuHandler", canvas).AddComponent<LevelMenuHandler>();
+        var levels = Make("LevelMenuHandler").AddComponent<LevelMenuHandler>();
         levels.raceLevels = Make("Race Levels", canvas);
         levels.timeLevels = Make("Time Levels", canvas);
-        levels.raceLevel = LevelButtons("Race Level", levels.raceLevels);
-        levels.timeLevel = LevelButtons("Time Level", levels.timeLevels);
+        levels.raceLevel = LevelButtons("Race", levels, "OnRaceLevelClick");
+        levels.timeLevel = LevelButtons("Time", levels, "OnTimeLevelClick");
         levels.buttonClip = click;
+        Wire(Make("Back", canvas), levels, "OnBack");
         Label("Coins", canvas).AddComponent<CoinsHandler>();
     }
 
     /// <summary>
-    /// Five buttons: child 0 the unlocked look, child 1 the lock; level 1 unlocked.
+    /// Five slots on the mode's panel: child 0 the unlocked look, the button that enters level n,
+    /// child 1 the lock; level 1 unlocked.
     /// </summary>
-    static GameObject[] LevelButtons(string name, GameObject panel)
+    static GameObject[] LevelButtons(string mode, LevelMenuHandler levels, string method)
     {
+        GameObject panel = mode == "Race" ? levels.raceLevels : levels.timeLevels;
         return Enumerable.Range(1, 5).Select(n =>
         {
-            var button = Make(name + " " + n, panel);
-            Make("Open", button, n == 1);
-            Make("Lock", button, n > 1);
-            return button;
+            var slot = Make(mode + " Slot " + n, panel);
+            Wire(Make(mode + " Level " + n, slot, n == 1), levels, method, n);
+            Make("Lock", slot, n > 1);
+            return slot;
         }).ToArray();
     }
 
@@ -95,7 +121,7 @@ public static class Scenes
     {
         Canvas();
         Make("Adcalling").AddComponent<GoogleMobileAdsDemoScript>();
-        var objectives = Make("ObjectivesMenuHandler", canvas).AddComponent<ObjectivesMenuHandler>();
+        var objectives = Make("ObjectivesMenuHandler").AddComponent<ObjectivesMenuHandler>();
         objectives.raceObjectives = Enumerable.Range(1, 5).Select(n => Make("Race Objective " + n, canvas, false)).ToArray();
         objectives.timeObjectives = Enumerable.Range(1, 5).Select(n => Make("Time Objective " + n, canvas, false)).ToArray();
         objectives.loading = Make("Loading", canvas, false);
@@ -103,6 +129,7 @@ public static class Scenes
         bar.fillBar = Make("Fill", objectives.loading);
         bar.fillBar.AddComponent<Image>().fillAmount = 0;
         objectives.buttonClip = click;
+        Wire(Make("Next", canvas), objectives, "OnNext");
     }
 
     static void Game()
@@ -135,21 +162,28 @@ public static class Scenes
         var position = Make("Position", canvas, false);
         var place = Label("Place", Make("Place Box", position)).GetComponent<Text>();
 
-        var gameOver = Make("GameOverHandler", canvas, false);
+        var gameOver = Make("Game Over", canvas, false);
         var gameOverHandler = gameOver.AddComponent<GameOverHandler>();
         gameOverHandler.bikeControls = controls;
         gameOverHandler.pause = pause;
         gameOverHandler.laps = laps;
         gameOverHandler.position = position;
         gameOverHandler.buttonClip = click;
-        var raceWin = Make("Race Win", canvas, false);
-        var complete = Make("TimeLevelCompleteHandler", canvas, false);
-        complete.AddComponent<TimeLevelCompleteHandler>().buttonClip = click;
-        var watchVideo = Make("RewardTimeHandler", canvas, false);
-        watchVideo.AddComponent<RewardTimeHandler>();
+        Wire(Make("Restart", gameOver), gameOverHandler, "OnRestart");
+        Wire(Make("Main Menu", gameOver), gameOverHandler, "OnMainMenu");
+        Wire(Make("More Games", gameOver), gameOverHandler, "GameLinks", "https://play.google.com/store/apps/developer?id=Example+Games");
+        // The level-complete buttons serve a won race too.
+        var raceWin = LevelComplete("Race Win");
+        var complete = LevelComplete("Level Complete");
+        var watchVideo = Make("Extra Time", canvas, false);
+        var reward = watchVideo.AddComponent<RewardTimeHandler>();
+        Wire(Make("Watch Video", watchVideo), reward, "OnWatchVideo");
+        Wire(Make("Close", watchVideo), reward, "OnCross");
         var fireworks = Make("Fireworks", canvas, false);
-        var box = Make("AnimationHandler", canvas);
-        box.AddComponent<AnimationHandler>().images = new[] { Make("Idle", box), Make("Transforming", box) };
+        var box = Make("Transform", canvas);
+        var animation = box.AddComponent<AnimationHandler>();
+        animation.images = new[] { Make("Idle", box), Make("Transforming", box) };
+        Wire(box, animation, "BikeTransform");
         Make("Front Wheel Arrow", canvas).AddComponent<FrontWheelRotationHandler>();
         Make("Back Wheel Arrow", canvas).AddComponent<BackWheelRotationHandler>();
         Label("Coins", canvas).AddComponent<CoinsHandler>();
@@ -234,6 +268,9 @@ public static class Scenes
         pauser.position = position;
         pauser.raceTimer = countdown;
         pauser.buttonClip = click;
+        Wire(pause, pauser, "OnPause");
+        Wire(Make("Resume", pauseMenu), pauser, "OnResume");
+        Wire(Make("Main Menu", pauseMenu), pauser, "OnMainMenu");
         var free = Make("FreeModeHandler").AddComponent<FreeModeHandler>();
         free.bikePrefab = selecter.bikePrefab[0];
         free.spawnPoint = selecter.spawnPointFreeMode;
@@ -297,6 +334,32 @@ public static class Scenes
         var trigger = Make(typeof(T).Name, parent, active);
         trigger.AddComponent<Collider>();
         return trigger.AddComponent<T>();
+    }
+
+    /// <summary>
+    /// A hidden panel holding the level-complete buttons: Next, Main Menu and Restart.
+    /// </summary>
+    static GameObject LevelComplete(string name)
+    {
+        var panel = Make(name, canvas, false);
+        var complete = panel.AddComponent<TimeLevelCompleteHandler>();
+        complete.buttonClip = click;
+        Wire(Make("Next", panel), complete, "OnNext");
+        Wire(Make("Main Menu", panel), complete, "OnMainMenu");
+        Wire(Make("Restart", panel), complete, "OnRestart");
+        return panel;
+    }
+
+    /// <summary>
+    /// Makes the object a button calling method on target, with the inspector's argument.
+    /// </summary>
+    static GameObject Wire(GameObject o, MonoBehaviour target, string method, object argument = null)
+    {
+        var button = o.AddComponent<Button>();
+        button.target = target;
+        button.method = method;
+        button.argument = argument;
+        return o;
     }
 
     static void Canvas()

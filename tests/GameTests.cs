@@ -20,7 +20,7 @@ public class GameTests
             TimeAttack(1, "TimeModeStartHandler OnTriggerEnter Player");
         }
         Said();
-        Play("PauseHandler OnPause");
+        Play("Pause");
         Assert.Equal(0, Time.timeScale);
         Assert.True(Shown("Pause Menu"));
         Assert.False(Shown("Bike Controls") || Shown("Pause") || Shown("Time Mode Timer") || Shown("Laps") || Shown("Position"));
@@ -28,13 +28,13 @@ public class GameTests
         float left = TimeModeTimerHandler.timeRemaining;
         Play("wait 1");
         Assert.Equal(left, TimeModeTimerHandler.timeRemaining);
-        Play("PauseHandler OnResume");
+        Play("Resume");
         Assert.Equal(1, Time.timeScale);
         Assert.True(Shown("Bike Controls") && Shown("Pause"));
         Assert.False(Shown("Pause Menu"));
         Assert.Equal(!race, Shown("Time Mode Timer"));
         Assert.Equal(race, Shown("Laps") && Shown("Position"));
-        Play("PauseHandler OnPause", "PauseHandler OnMainMenu");
+        Play("Pause", "Main Menu");
         Assert.Equal("Main Menu", Scene());
         Assert.Equal(1, Time.timeScale);
     }
@@ -47,11 +47,11 @@ public class GameTests
         var control = InGameModeSelecter.playerTemp.GetComponent<BikeControl>();
         var model = InGameModeSelecter.playerTemp.transform.GetChild(0).GetComponent<Animator>();
         float top = control.topSpeed;
-        Play("AnimationHandler BikeTransform");
+        Play("Transform");
         Assert.True(Shown("Transforming") && !Shown("Idle"));
         Assert.Equal("Transform Bike", model.state);
         Assert.Equal(top - control.boost, control.topSpeed);
-        Play("AnimationHandler BikeTransform");
+        Play("Transform");
         Assert.True(Shown("Idle") && !Shown("Transforming"));
         Assert.Equal("Transform Back", model.state);
         Assert.Equal(top, control.topSpeed);
@@ -99,7 +99,7 @@ public class GameTests
     public void CoinsLabelShowsTheSavedCoins()
     {
         Start();
-        Play("MainMenuHandler OnPlay", "ModeHandler OnRace", "BikeSelectHandler OnNext");
+        Play("Play", "Race", "Play");
         PlayerPrefs.SetInt("Coins", 1234);
         Play("");
         Assert.Equal("1234", Text("Coins"));
@@ -109,13 +109,13 @@ public class GameTests
     public void AdsInitializeShowOnlyWhenReadyAndPayOnlyAFinishedVideo()
     {
         Start();
-        Play("MainMenuHandler OnPlay");
+        Play("Play");
         Assert.True(Advertisement.isInitialized);
         Assert.Contains("Ad shown", Said());
         Advertisement.noAdLoaded = true;
-        Play("ModeHandler OnRace", "BikeSelectHandler OnBack");
+        Play("Race", "Back");
         Assert.DoesNotContain("Ad shown", Said());
-        Play("ModeHandler OnRace");
+        Play("Race");
         GameObject ads = GameObject.Find("AdMaster");
         ads.SendMessage("HandleShowResult", ShowResult.Skipped);
         ads.SendMessage("HandleShowResult", ShowResult.Failed);

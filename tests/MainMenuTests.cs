@@ -9,7 +9,7 @@ public class MainMenuTests
     {
         Start();
         Assert.Contains("Interstitial shown", Said());
-        Play("MainMenuHandler OnPlay");
+        Play("Play");
         Assert.Equal("Mode Select", Scene());
     }
 
@@ -17,16 +17,16 @@ public class MainMenuTests
     public void ControlChoiceIsSetAsAPairAndTakenByTheBike()
     {
         Start();
-        Play("MainMenuHandler OnSettings");
-        Assert.True(Shown("Settings"));
-        Play("MainMenuHandler OnCross");
-        Assert.False(Shown("Settings"));
-        Play("MainMenuHandler OnSettings", "MainMenuHandler OnTilt");
-        Assert.False(Shown("Settings"));
+        Play("Settings");
+        Assert.True(Shown("Settings Panel"));
+        Play("Close");
+        Assert.False(Shown("Settings Panel"));
+        Play("Settings", "Tilt");
+        Assert.False(Shown("Settings Panel"));
         Assert.True(MainMenuHandler.isTilt && !MainMenuHandler.isArrow);
         Play(FreeRun);
         Assert.Equal(ControlMode.simple, InGameModeSelecter.playerTemp.GetComponent<BikeControl>().controlMode);
-        Play("PauseHandler OnMainMenu", "MainMenuHandler OnSettings", "MainMenuHandler OnArrows");
+        Play("Pause", "Main Menu", "Settings", "Arrows");
         Assert.True(MainMenuHandler.isArrow && !MainMenuHandler.isTilt);
         Play(FreeRun);
         Assert.Equal(ControlMode.touch, InGameModeSelecter.playerTemp.GetComponent<BikeControl>().controlMode);
@@ -37,13 +37,13 @@ public class MainMenuTests
     {
         Start();
         Said();
-        Play("MainMenuHandler OnExit");
-        Assert.True(Shown("Exit"));
+        Play("Exit");
+        Assert.True(Shown("Exit Panel"));
         Assert.Contains("Interstitial shown", Said());
-        Play("MainMenuHandler OnNo");
-        Assert.False(Shown("Exit"));
+        Play("No");
+        Assert.False(Shown("Exit Panel"));
         Assert.False(UnityEngine.EngineHost.quit);
-        Play("MainMenuHandler OnExit", "MainMenuHandler OnYes");
+        Play("Exit", "Yes");
         Assert.True(UnityEngine.EngineHost.quit);
     }
 
@@ -51,12 +51,13 @@ public class MainMenuTests
     public void StoreLinksOpenTheirPages()
     {
         Start();
-        Play("MainMenuHandler OnRateUs", "MainMenuHandler OnMoreGames", "MainMenuHandler OnWaterDirtBike",
-            "MainMenuHandler OnPoliceCrimeCity", "MainMenuHandler OnGrandRobotBattle");
+        Play("Rate Us", "More Games", "Water Dirt Bike",
+            "Police Crime City", "Grand Robot Battle");
         Assert.Equal(5, Regex.Matches(Said(), @"OpenURL: https://play\.google\.com/store/apps/\S+").Count);
         Race(1, "wait 7");
         Play(Finish(3));
-        Play("wait 3", "GameOverHandler GameLinks https://example.com/page");
-        Assert.Contains("OpenURL: https://example.com/page", Said());
+        Said();
+        Play("wait 3", "More Games");
+        Assert.Contains("OpenURL: https://play.google.com/store/apps/developer?id=Example+Games", Said());
     }
 }

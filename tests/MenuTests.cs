@@ -11,16 +11,16 @@ public class MenuTests
     {
         Start();
         ModeHandler.isRace = ModeHandler.isTimeMode = ModeHandler.isFreeMode = true;
-        Play("MainMenuHandler OnPlay");
+        Play("Play");
         Assert.False(ModeHandler.isRace || ModeHandler.isTimeMode || ModeHandler.isFreeMode);
         Assert.Contains("Ad shown", Said());
-        Play("ModeHandler OnTimeAttack");
+        Play("Time Attack");
         Assert.True(ModeHandler.isTimeMode && !ModeHandler.isRace && !ModeHandler.isFreeMode);
         Assert.Equal("Bike Select", Scene());
-        Play("BikeSelectHandler OnBack", "ModeHandler OnRace");
+        Play("Back", "Race");
         Assert.True(ModeHandler.isRace && !ModeHandler.isTimeMode && !ModeHandler.isFreeMode);
         Assert.Equal("Bike Select", Scene());
-        Play("BikeSelectHandler OnBack", "ModeHandler OnFreeRun");
+        Play("Back", "Free Run");
         Assert.True(ModeHandler.isFreeMode && !ModeHandler.isRace && !ModeHandler.isTimeMode);
         Assert.Equal("Objectives", Scene());
     }
@@ -31,13 +31,13 @@ public class MenuTests
         Start();
         PlayerPrefs.SetInt("Coins", 900);
         PlayerPrefs.SetInt("BikesUnlocked", 3);
-        Play("MainMenuHandler OnPlay", "ModeHandler OnRace");
+        Play("Play", "Race");
         Assert.Equal("0", Text("Coins"));
         Assert.Equal(1, PlayerPrefs.GetInt("BikesUnlocked"));
         PlayerPrefs.SetInt("Coins", 700);
         Play("");
         Assert.Equal("700", Text("Coins"));
-        Play("BikeSelectHandler OnBack", "ModeHandler OnRace");
+        Play("Back", "Race");
         Assert.Equal("700", Text("Coins"));
     }
 
@@ -46,7 +46,7 @@ public class MenuTests
         Start();
         PlayerPrefs.SetInt("First Time", 2);
         PlayerPrefs.SetInt("BikesUnlocked", unlocked);
-        Play("MainMenuHandler OnPlay", "ModeHandler OnRace");
+        Play("Play", "Race");
         return GameObject.Find("BikeSelectHandler").GetComponent<BikeSelectHandler>();
     }
 
@@ -61,7 +61,7 @@ public class MenuTests
         foreach (var (tap, bike, play) in new[] { ("Next", 2, true), ("Next", 3, false), ("Next", 4, false), ("Next", 1, true),
             ("Previous", 4, false), ("Previous", 3, false), ("Previous", 2, true), ("Previous", 1, true) })
         {
-            Play("BikeSelectHandler On" + tap + "Bike");
+            Play(tap + " Bike");
             for (int b = 1; b <= 4; b++)
             {
                 Assert.Equal(b == bike, Shown("Bike " + b));
@@ -79,39 +79,43 @@ public class MenuTests
         var garage = Garage(1);
         for (int i = 1; i < bike; i++)
         {
-            Play("BikeSelectHandler OnNextBike");
+            Play("Next Bike");
         }
+        Assert.Equal(price.ToString(), Text("Price"));
         PlayerPrefs.SetInt("Coins", price - 1);
-        Play("BikeSelectHandler OnBuy");
+        Play("Buy");
         Assert.True(Shown("Low Cash"));
         Assert.Equal(price - 1, PlayerPrefs.GetInt("Coins"));
         Assert.Equal(1, PlayerPrefs.GetInt("BikesUnlocked"));
         Play("wait 4");
         Assert.False(Shown("Low Cash"));
         PlayerPrefs.SetInt("Coins", price);
-        Play("BikeSelectHandler OnBuy");
+        Play("Buy");
         Assert.Equal("0", Text("Coins"));
         Assert.Equal(bike, PlayerPrefs.GetInt("BikesUnlocked"));
         Assert.False(Locked(garage, bike));
         Assert.True(Shown("Play"));
+        Play("Buy");
+        Assert.Contains("No button named Buy", Said());
+        Assert.Equal("0", Text("Coins"));
     }
 
     [Fact]
     public void AFinishedVideoAddsCoinsAndAMissingOneIsSaid()
     {
         Garage(1);
-        Play("BikeSelectHandler OnWatchVideo");
-        Assert.True(Shown("Watch Video"));
-        Play("BikeSelectHandler OnVideo");
+        Play("Watch Video");
+        Assert.True(Shown("Video Box"));
+        Play("Play Video");
         Assert.Equal(200, PlayerPrefs.GetInt("Coins"));
-        Assert.False(Shown("Watch Video"));
+        Assert.False(Shown("Video Box"));
         Advertisement.noAdLoaded = true;
-        Play("BikeSelectHandler OnWatchVideo", "BikeSelectHandler OnVideo");
+        Play("Watch Video", "Play Video");
         Assert.True(Shown("Video Not Available"));
         Assert.Equal(200, PlayerPrefs.GetInt("Coins"));
-        Play("wait 4", "BikeSelectHandler OnCross");
+        Play("wait 4", "Close");
         Assert.False(Shown("Video Not Available"));
-        Assert.False(Shown("Watch Video"));
+        Assert.False(Shown("Video Box"));
     }
 
     [Fact]
@@ -131,9 +135,9 @@ public class MenuTests
     public void GarageGoesOnToLevelSelectOrBackToModeSelect()
     {
         Garage(1);
-        Play("BikeSelectHandler OnNext");
+        Play("Play");
         Assert.Equal("Level Select", Scene());
-        Play("LevelMenuHandler OnBack", "BikeSelectHandler OnBack");
+        Play("Back", "Back");
         Assert.Equal("Mode Select", Scene());
     }
 
@@ -142,22 +146,24 @@ public class MenuTests
     {
         Start();
         PlayerPrefs.SetInt("RaceLevels", 3);
-        Play("MainMenuHandler OnPlay", "ModeHandler OnRace", "BikeSelectHandler OnNext");
+        Play("Play", "Race", "Play");
         Assert.False(Shown("Time Levels"));
-        Assert.True(GameObject.Find("Race Level 3").transform.GetChild(0).gameObject.activeSelf);
-        Assert.False(GameObject.Find("Race Level 3").transform.GetChild(1).gameObject.activeSelf);
-        Assert.True(GameObject.Find("Race Level 4").transform.GetChild(1).gameObject.activeSelf);
-        Play("LevelMenuHandler OnRaceLevelClick 3");
+        Assert.True(Shown("Race Level 3"));
+        Assert.False(GameObject.Find("Race Slot 3").transform.GetChild(1).gameObject.activeSelf);
+        Assert.True(GameObject.Find("Race Slot 4").transform.GetChild(1).gameObject.activeSelf);
+        Play("Race Level 4");
+        Assert.Contains("No button named Race Level 4", Said());
+        Play("Race Level 3");
         Assert.Equal(3, LevelMenuHandler.raceLevelIndex);
         Assert.Equal("Objectives", Scene());
         Start();
         PlayerPrefs.SetInt("TimeLevels", 2);
-        Play("MainMenuHandler OnPlay", "ModeHandler OnTimeAttack", "BikeSelectHandler OnNext");
+        Play("Play", "Time Attack", "Play");
         Assert.False(Shown("Race Levels"));
-        Assert.False(GameObject.Find("Time Level 2").transform.GetChild(1).gameObject.activeSelf);
-        Play("LevelMenuHandler OnBack");
+        Assert.False(GameObject.Find("Time Slot 2").transform.GetChild(1).gameObject.activeSelf);
+        Play("Back");
         Assert.Equal("Bike Select", Scene());
-        Play("BikeSelectHandler OnNext", "LevelMenuHandler OnTimeLevelClick 2");
+        Play("Play", "Time Level 2");
         Assert.Equal(2, LevelMenuHandler.timeLevelIndex);
         Assert.Equal("Objectives", Scene());
     }
@@ -166,16 +172,17 @@ public class MenuTests
     public void ObjectivesShowTheChosenLevelsOrLoadAtOnceInFreeMode()
     {
         Start();
-        Play("MainMenuHandler OnPlay", "ModeHandler OnRace", "BikeSelectHandler OnNext");
+        PlayerPrefs.SetInt("RaceLevels", 2);
+        Play("Play", "Race", "Play");
         Said();
-        Play("LevelMenuHandler OnRaceLevelClick 2");
+        Play("Race Level 2");
         Assert.True(Shown("Race Objective 2"));
         Assert.False(Shown("Race Objective 1") || Shown("Loading"));
         Assert.Contains("Interstitial shown", Said());
-        Play("ObjectivesMenuHandler OnNext");
+        Play("Next");
         Assert.True(Shown("Loading"));
         Start();
-        Play("MainMenuHandler OnPlay", "ModeHandler OnFreeRun");
+        Play("Play", "Free Run");
         Assert.True(Shown("Loading"));
     }
 
@@ -183,8 +190,8 @@ public class MenuTests
     public void TheLoadingBarLetsGameInOnlyWhenFull()
     {
         Start();
-        Play("MainMenuHandler OnPlay", "ModeHandler OnRace", "BikeSelectHandler OnNext", "LevelMenuHandler OnRaceLevelClick 1",
-            "ObjectivesMenuHandler OnNext", "wait 3.6", "", "");
+        Play("Play", "Race", "Play", "Race Level 1",
+            "Next", "wait 3.6", "", "");
         // 111 frames of 0.009.
         Assert.Equal(0.999f, GameObject.Find("Fill").GetComponent<Image>().fillAmount, 3);
         Assert.Equal("Objectives", Scene());

@@ -11,8 +11,9 @@ public class RaceTests
         Start();
         PlayerPrefs.SetInt("First Time", 2);
         PlayerPrefs.SetInt("BikesUnlocked", 2);
-        Play("MainMenuHandler OnPlay", "ModeHandler OnRace", "BikeSelectHandler OnNextBike", "BikeSelectHandler OnNext",
-            "LevelMenuHandler OnRaceLevelClick 2", "ObjectivesMenuHandler OnNext", "wait 4");
+        PlayerPrefs.SetInt("RaceLevels", 2);
+        Play("Play", "Race", "Next Bike", "Play",
+            "Race Level 2", "Next", "wait 4");
         Assert.Equal("Bike 2(Clone)", InGameModeSelecter.playerTemp.name);
         Assert.Equal(GameObject.Find("Race Spawn Point 2").transform.position, InGameModeSelecter.playerTemp.transform.position);
         Assert.True(Shown("Race Level 2") && Shown("Race Timer") && Shown("Laps") && Shown("Position"));
@@ -106,13 +107,15 @@ public class RaceTests
         Assert.True(Frozen);
         Assert.False(GameObject.Find("RaceFinishHandler").GetComponent<MeshRenderer>().enabled);
         Assert.Equal(place == 1, Shown("Fireworks"));
-        Assert.False(Shown("Race Win") || Shown("GameOverHandler"));
+        Assert.False(Shown("Race Win") || Shown("Game Over"));
         Play("wait 3");
         Assert.Equal(place == 1, Shown("Race Win"));
-        Assert.Equal(place != 1, Shown("GameOverHandler"));
+        Assert.Equal(place != 1, Shown("Game Over"));
         Assert.False(Shown("Fireworks") || Shown("Laps") || Shown("Bike Controls"));
         Assert.Equal(place == 1 ? 500 : 0, PlayerPrefs.GetInt("Coins"));
         Assert.Equal(unlocked, PlayerPrefs.GetInt("RaceLevels"));
+        Play(place == 1 ? "Next" : "Main Menu");
+        Assert.Equal(place == 1 ? "Mode Select" : "Main Menu", Scene());
     }
 
     [Fact]
@@ -123,14 +126,14 @@ public class RaceTests
         Play("wait 3");
         Assert.False(Shown("Laps") || Shown("Position"));
         TimeModeStartHandler.timeModeStarted = true;
-        Play("GameOverHandler OnRestart");
+        Play("Restart");
         Assert.Equal("Game", Scene());
         Assert.False(TimeModeStartHandler.timeModeStarted);
         Assert.True(Shown("Race Level 2") && Shown("Laps"));
         Assert.Equal("3", Text("Count"));
         Play("wait 7");
         Play(Finish(3));
-        Play("wait 3", "GameOverHandler OnMainMenu");
+        Play("wait 3", "Main Menu");
         Assert.Equal("Main Menu", Scene());
     }
 }

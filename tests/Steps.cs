@@ -55,25 +55,27 @@ static class Steps
         return said;
     }
 
-    public static readonly string[] FreeRun = { "MainMenuHandler OnPlay", "ModeHandler OnFreeRun", "wait 4" };
+    public static readonly string[] FreeRun = { "Play", "Free Run", "wait 4" };
 
     /// <summary>
-    /// From a clean start through Race, bike 1 and race level n into "Game", where the countdown
-    /// has just begun; then the given lines.
+    /// From a clean start, with race level n unlocked, through Race, bike 1 and race level n into
+    /// "Game", where the countdown has just begun; then the given lines.
     /// </summary>
     public static void Race(int level, params string[] then)
     {
         Start();
-        Play("MainMenuHandler OnPlay", "ModeHandler OnRace", "BikeSelectHandler OnNext",
-            "LevelMenuHandler OnRaceLevelClick " + level, "ObjectivesMenuHandler OnNext", "wait 4");
+        PlayerPrefs.SetInt("RaceLevels", level);
+        Play("Play", "Race", "Play",
+            "Race Level " + level, "Next", "wait 4");
         Play(then);
     }
 
     public static void TimeAttack(int level, params string[] then)
     {
         Start();
-        Play("MainMenuHandler OnPlay", "ModeHandler OnTimeAttack", "BikeSelectHandler OnNext",
-            "LevelMenuHandler OnTimeLevelClick " + level, "ObjectivesMenuHandler OnNext", "wait 4");
+        PlayerPrefs.SetInt("TimeLevels", level);
+        Play("Play", "Time Attack", "Play",
+            "Time Level " + level, "Next", "wait 4");
         Play(then);
     }
 

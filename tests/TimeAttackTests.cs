@@ -31,9 +31,9 @@ public class TimeAttackTests
     }
 
     [Theory]
-    [InlineData(1, 0, "OnNext", 2, "Mode Select")]
-    [InlineData(2, 3, "OnMainMenu", 3, "Main Menu")]
-    [InlineData(5, 5, "OnRestart", 5, "Game")]
+    [InlineData(1, 0, "Next", 2, "Mode Select")]
+    [InlineData(2, 3, "Main Menu", 3, "Main Menu")]
+    [InlineData(5, 5, "Restart", 5, "Game")]
     public void FinishStopsTheClockPaysAndUnlocksFromTheFurthestLevel(int level, int saved, string button, int unlocked, string scene)
     {
         TimeAttack(level, "TimeModeStartHandler OnTriggerEnter Player", "CP1Handler OnTriggerEnter Player",
@@ -47,9 +47,9 @@ public class TimeAttackTests
         Assert.Equal(unlocked, PlayerPrefs.GetInt("TimeLevels"));
         Play("wait 3");
         Assert.Equal(left, TimeModeTimerHandler.timeRemaining);
-        Assert.True(Shown("TimeLevelCompleteHandler"));
+        Assert.True(Shown("Level Complete"));
         Assert.False(Shown("Fireworks"));
-        Play("TimeLevelCompleteHandler " + button);
+        Play(button);
         Assert.Equal(scene, Scene());
         Assert.Equal(scene == "Game", Shown("Time Level " + level) && Text("Time") == "60.0");
     }
@@ -62,15 +62,15 @@ public class TimeAttackTests
         TimeAttack(1, "TimeModeStartHandler OnTriggerEnter Player");
         Advertisement.noAdLoaded = !loaded;
         Play("wait 60");
-        Assert.Equal(loaded, Shown("RewardTimeHandler"));
-        Assert.Equal(!loaded, Shown("GameOverHandler"));
+        Assert.Equal(loaded, Shown("Extra Time"));
+        Assert.Equal(!loaded, Shown("Game Over"));
         Assert.Equal(loaded, Shown("Time Mode Timer") || Shown("Bike Controls") || Shown("Pause"));
         if (loaded)
         {
-            Play("RewardTimeHandler OnWatchVideo");
+            Play("Watch Video");
             Assert.InRange(TimeModeTimerHandler.timeRemaining, 49.8f, 50f);
-            Play("RewardTimeHandler OnCross");
-            Assert.False(Shown("RewardTimeHandler"));
+            Play("Close");
+            Assert.False(Shown("Extra Time"));
         }
     }
 }
