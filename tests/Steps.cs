@@ -58,24 +58,17 @@ static class Steps
     public static readonly string[] FreeRun = { "Play", "Free Run", "wait 4" };
 
     /// <summary>
-    /// From a clean start, with race level n unlocked, through Race, bike 1 and race level n into
-    /// "Game", where the countdown has just begun; then the given lines.
+    /// From a clean start, with level n unlocked, through the mode, bike 1 and level n into "Game"
+    /// (in a race the countdown has just begun); then the given lines.
     /// </summary>
-    public static void Race(int level, params string[] then)
-    {
-        Start();
-        PlayerPrefs.SetInt("RaceLevels", level);
-        Play("Play", "Race", "Play",
-            "Race Level " + level, "Next", "wait 4");
-        Play(then);
-    }
+    public static void Race(int level, params string[] then) => Enter("Race", "Race", level, then);
+    public static void TimeAttack(int level, params string[] then) => Enter("Time Attack", "Time", level, then);
 
-    public static void TimeAttack(int level, params string[] then)
+    static void Enter(string mode, string kind, int level, string[] then)
     {
         Start();
-        PlayerPrefs.SetInt("TimeLevels", level);
-        Play("Play", "Time Attack", "Play",
-            "Time Level " + level, "Next", "wait 4");
+        PlayerPrefs.SetInt(kind + "Levels", level);
+        Play("Play", mode, "Play", kind + " Level " + level, "Next", "wait 4");
         Play(then);
     }
 
