@@ -134,7 +134,9 @@ public static class Scenes
 
     static void Game()
     {
-        // Made first: its Awake spawns the bike that the other scripts look up.
+        // Unity wakes a scene's objects in no set order: here the HUD wakes before the selecter
+        // spawns the bike.
+        Canvas();
         var selecter = Make("InGameModeSelecter").AddComponent<InGameModeSelecter>();
         var prefabs = Make("Bike Prefabs", selecter.gameObject, false);
         selecter.bikePrefab = Enumerable.Range(1, 4).Select(n => Bike(n, prefabs)).ToArray();
@@ -145,7 +147,6 @@ public static class Scenes
         var camera = Make("Main Camera", null, true, "MainCamera");
         camera.AddComponent<Camera>();
         camera.transform.position = new Vector3(0, 5, -10);
-        Canvas();
         AdMaster();
         Make("Adcalling").AddComponent<GoogleMobileAdsDemoScript>();
 

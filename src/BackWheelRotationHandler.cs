@@ -4,10 +4,10 @@ public class BackWheelRotationHandler : MonoBehaviour                      //Thi
 {
     private Transform wheelRotation;
     // Start is called before the first frame update
-    void Awake()
+    void Start()
     {
-        // Needs an object tagged "Back Wheel" to exist before this Awake runs; FindWithTag returns
-        // null otherwise.
+        // Needs an object tagged "Back Wheel" to exist before this Start runs; FindWithTag returns
+        // null otherwise. The bike is spawned in Awake.
         wheelRotation = GameObject.FindWithTag("Back Wheel").transform;
     }
 

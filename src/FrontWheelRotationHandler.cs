@@ -4,9 +4,9 @@ public class FrontWheelRotationHandler : MonoBehaviour                          
 {
     private Transform wheelRotation;
     // Start is called before the first frame update
-    void Awake()
+    void Start()
     {
-        // Needs an object tagged "Front Wheel" when Awake runs.
+        // Needs an object tagged "Front Wheel" when Start runs; the bike is spawned in Awake.
         wheelRotation = GameObject.FindWithTag("Front Wheel").transform;
     }
 
