@@ -23,7 +23,7 @@ public class TimeModeFinishHandler : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        if(other.tag == "Player")
+        if(other.tag == "Player" && TimeModeTimerHandler.timeRemaining > 0)
         {
             StartCoroutine(Waiting());
         }
@@ -42,7 +42,7 @@ public class TimeModeFinishHandler : MonoBehaviour
         fireworks.SetActive(true);
         gameObject.GetComponent<MeshRenderer>().enabled = false;
 
-        // Reaching the finish always pays 500 coins, whatever time is left.
+        // Reaching the finish before time runs out pays 500 coins, whatever time is left.
         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 500);
 
         // Same unlock rule as the race: only from the furthest level reached, and capped at 5.

@@ -42,17 +42,19 @@ public class TimeModeTimerHandler : MonoBehaviour
 
         if (TimeModeStartHandler.timeModeStarted && !TimeModeFinishHandler.timeLevelWon)
         {
-            // Counts down with the frame time. "F1" shows one decimal, for example 12.3.
-            timeRemaining -= Time.deltaTime;
+            // Counts down with the frame time, to no less than zero. "F1" shows one decimal, for
+            // example 12.3.
+            timeRemaining = Mathf.Max(timeRemaining - Time.deltaTime, 0);
             timer.transform.GetChild(1).gameObject.GetComponent<Text>().text = timeRemaining.ToString("F1");
 
-            // Runs every frame while time is at or below zero. If a rewarded video is ready, the
-            // panel is offered instead of ending the run.
+            // Runs every frame while time is at zero. If a rewarded video is ready, the panel is
+            // offered instead of ending the run, and the controls are hidden until time is added.
             if (timeRemaining <= 0)
             {
                 if(Advertisement.IsReady("rewardedVideo"))
                 {
                     watchVideo.SetActive(true);
+                    bikeControls.SetActive(false);
                 }
                 else
                 {
@@ -62,6 +64,12 @@ public class TimeModeTimerHandler : MonoBehaviour
                     bikeControls.SetActive(false);
                     pause.SetActive(false);
                 }
+            }
+            else if (pause.activeSelf)
+            {
+                // Time added by a video gives the controls back. While paused the pause button is
+                // hidden, so they stay hidden.
+                bikeControls.SetActive(true);
             }
         }
 

@@ -59,16 +59,24 @@ public class TimeAttackTests
     [InlineData(false)]
     public void TimeOutOffersAVideoWhenOneIsLoadedElseEndsTheGame(bool loaded)
     {
-        TimeAttack(1, "TimeModeStartHandler OnTriggerEnter Player");
+        TimeAttack(1, "TimeModeStartHandler OnTriggerEnter Player", "CP1Handler OnTriggerEnter Player",
+            "CP2Handler OnTriggerEnter Player", "CP3Handler OnTriggerEnter Player");
         Advertisement.noAdLoaded = !loaded;
-        Play("wait 60");
+        Play("wait 106");
         Assert.Equal(loaded, Shown("Extra Time"));
         Assert.Equal(!loaded, Shown("Game Over"));
-        Assert.Equal(loaded, Shown("Time Mode Timer") || Shown("Bike Controls") || Shown("Pause"));
+        Assert.Equal(loaded, Shown("Time Mode Timer") || Shown("Pause"));
+        Assert.False(Shown("Bike Controls"));
+        // Crossing the finish with no time left wins nothing.
+        Play("TimeModeFinishHandler OnTriggerEnter Player", "wait 3");
+        Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
+        Assert.False(Shown("Level Complete"));
         if (loaded)
         {
+            Assert.Equal("0.0", Text("Time"));
             Play("Watch Video");
-            Assert.InRange(TimeModeTimerHandler.timeRemaining, 49.8f, 50f);
+            Assert.InRange(TimeModeTimerHandler.timeRemaining, 49.9f, 50f);
+            Assert.True(Shown("Bike Controls"));
             Play("Close");
             Assert.False(Shown("Extra Time"));
         }

@@ -1,5 +1,5 @@
-// Part of the Unity engine stand-in (not Unity): time, saved preferences, the application, the
-// console and scene loading.
+// Part of the Unity engine stand-in (not Unity): time, maths, saved preferences, the application,
+// the console and scene loading.
 using System;
 using System.Collections.Generic;
 
@@ -16,6 +16,14 @@ namespace UnityEngine
         /// Static, so it survives scene loads as Unity's does.
         /// </summary>
         public static float timeScale = 1;
+    }
+
+    public static class Mathf
+    {
+        public static float Max(float a, float b)
+        {
+            return a > b ? a : b;
+        }
     }
 
     public class WaitForSeconds
