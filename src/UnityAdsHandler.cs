@@ -12,7 +12,7 @@ public class UnityAdsHandler : MonoBehaviour
 
     void Start()
     {
-        while (!Advertisement.isInitialized)
+        if (!Advertisement.isInitialized)
         {
             Advertisement.Initialize(UnityAdsId, false);
         }

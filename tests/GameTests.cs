@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using FluffyUnderware.Curvy.Controllers;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -109,7 +110,11 @@ public class GameTests
     public void AdsInitializeShowOnlyWhenReadyAndPayOnlyAFinishedVideo()
     {
         Start();
-        Play("Play");
+        // The service answers on a later frame: Start must not wait for it, and the first visit
+        // finds no ad ready yet.
+        Assert.True(Task.Run(() => Play("Play")).Wait(5000));
+        Assert.DoesNotContain("Ad shown", Said());
+        Play("Race", "Back");
         Assert.True(Advertisement.isInitialized);
         Assert.Contains("Ad shown", Said());
         Advertisement.noAdLoaded = true;

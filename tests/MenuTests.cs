@@ -13,11 +13,11 @@ public class MenuTests
         ModeHandler.isRace = ModeHandler.isTimeMode = ModeHandler.isFreeMode = true;
         Play("Play");
         Assert.False(ModeHandler.isRace || ModeHandler.isTimeMode || ModeHandler.isFreeMode);
-        Assert.Contains("Ad shown", Said());
         Play("Time Attack");
         Assert.True(ModeHandler.isTimeMode && !ModeHandler.isRace && !ModeHandler.isFreeMode);
         Assert.Equal("Bike Select", Scene());
         Play("Back", "Race");
+        Assert.Contains("Ad shown", Said());
         Assert.True(ModeHandler.isRace && !ModeHandler.isTimeMode && !ModeHandler.isFreeMode);
         Assert.Equal("Bike Select", Scene());
         Play("Back", "Free Run");

@@ -30,7 +30,7 @@ static class Steps
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
         Advertisement.noAdLoaded = false;
-        Advertisement.isInitialized = false;
+        Advertisement.initializeFrame = -1;
         EngineHost.quit = false;
         Console.SetOut(output = new StringWriter());
         SceneManager.LoadScene("Main Menu");

@@ -1,5 +1,6 @@
-// Stand-in for the Unity Ads service (not the service): it initializes at once, always has an ad
-// unless a test says none is loaded, and a shown rewarded video always plays to the end.
+// Stand-in for the Unity Ads service (not the service): like the service it answers initialization
+// later, on the next frame; it always has an ad unless a test says none is loaded, and a shown
+// rewarded video always plays to the end.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -18,7 +19,12 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        public static bool isInitialized { get; internal set; }
+        /// <summary>
+        /// The frame of the first Initialize call, -1 before it.
+        /// </summary>
+        internal static int initializeFrame = -1;
+
+        public static bool isInitialized => initializeFrame >= 0 && EngineHost.frame > initializeFrame;
 
         /// <summary>
         /// Set by tests only: no ad is loaded, so none is ready.
@@ -27,7 +33,10 @@ namespace UnityEngine.Advertisements
 
         public static void Initialize(string gameId, bool testMode)
         {
-            isInitialized = true;
+            if (initializeFrame < 0)
+            {
+                initializeFrame = EngineHost.frame;
+            }
         }
 
         public static bool IsReady()

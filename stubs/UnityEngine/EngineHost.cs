@@ -28,7 +28,7 @@ namespace UnityEngine
         internal static AsyncOperation pendingAsync;
         static bool building;
         static float time;
-        static int frame;
+        internal static int frame;
 
         internal class Routine
         {
