@@ -37,4 +37,13 @@ public class BikeWheelAnimator : MonoBehaviour
         gameObject.GetComponent<Animator>().Play("Transform Back");      
         once = false;
     }
+
+    /// <summary>
+    /// Hiding the bike stops the coroutine, so clearing once lets the cycle start again when it is
+    /// shown.
+    /// </summary>
+    void OnDisable()
+    {
+        once = false;
+    }
 }

@@ -11,6 +11,7 @@ public class PauseHandler : MonoBehaviour
     public GameObject position;
     public GameObject raceTimer;
     public AudioClip buttonClip;
+    bool raceTimerShown;
     
     
     // Start is called before the first frame update
@@ -30,6 +31,7 @@ public class PauseHandler : MonoBehaviour
         timeModeTimer.SetActive(false);
         laps.SetActive(false);
         position.SetActive(false);
+        raceTimerShown = raceTimer.activeSelf;
         raceTimer.SetActive(false);
         // Freezing time stops physics and WaitForSeconds coroutines; UI buttons keep working
         // because they do not depend on timeScale.
@@ -52,7 +54,8 @@ public class PauseHandler : MonoBehaviour
         pauseMenu.SetActive(false);
         pauseButton.SetActive(true);
         bikeControls.SetActive(true);
-        // The race timer, hidden by OnPause, is not shown again on resume.
+        // The race timer, hidden by OnPause, comes back only if it was showing; it hides itself
+        // after "Go!".
         if (ModeHandler.isTimeMode)
         {
             timeModeTimer.SetActive(true);
@@ -61,6 +64,7 @@ public class PauseHandler : MonoBehaviour
         {
             laps.SetActive(true);
             position.SetActive(true);
+            raceTimer.SetActive(raceTimerShown);
         }
         
         Time.timeScale = 1;

@@ -148,6 +148,26 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// OnDisable for the awakened behaviours of an object that has just been deactivated, and
+        /// of its active children.
+        /// </summary>
+        internal static void Disable(GameObject o)
+        {
+            foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().Where(b => b.enabled && b.awakeCalled).ToList())
+            {
+                MethodInfo m = b.GetType().GetMethod("OnDisable", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
+                if (m != null)
+                {
+                    Call(b, m, null);
+                }
+            }
+            foreach (Transform child in o.transform.children.Where(c => c.gameObject.activeSelf).ToList())
+            {
+                Disable(child.gameObject);
+            }
+        }
+
+        /// <summary>
         /// Enabled behaviours on active objects, in the order their objects were made.
         /// </summary>
         static List<MonoBehaviour> Live()

@@ -57,6 +57,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            bool wasActive = activeInHierarchy;
             active = value;
             if (value)
             {
@@ -65,6 +66,10 @@ namespace UnityEngine
             else
             {
                 EngineHost.routines.RemoveAll(r => !r.owner.gameObject.activeInHierarchy);
+                if (wasActive)
+                {
+                    EngineHost.Disable(this);
+                }
             }
         }
 
