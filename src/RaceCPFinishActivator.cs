@@ -13,9 +13,9 @@ public class RaceCPFinishActivator : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            if (RaceController.currnentLap == 1)
+            if (RaceController.currentLap == 1)
                 lapCheckpoint.SetActive(true);
-            else if (RaceController.currnentLap == 2)
+            else if (RaceController.currentLap == 2)
                 raceFinishPoint.SetActive(true);
 
             // Only race level 3 clears midpointBlocks here.

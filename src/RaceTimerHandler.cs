@@ -102,9 +102,9 @@ public class RaceTimerHandler : MonoBehaviour
         }
 
 
-        // currnentLap is set here, so RaceCPFinishActivator sees lap 1 only after "Go!".
+        // currentLap is set here, so RaceCPFinishActivator sees lap 1 only after "Go!".
         raceStarted = true;
-        RaceController.currnentLap = 1;
+        RaceController.currentLap = 1;
 
 
         // Keeps "Go!" visible for 3 more seconds before hiding the timer.
@@ -112,7 +112,7 @@ public class RaceTimerHandler : MonoBehaviour
         raceTimer.SetActive(false);
 
 
-        RaceController.currnentLap = 1;
+        RaceController.currentLap = 1;
 
     }
 }

@@ -50,7 +50,7 @@ public class RaceTests
         Assert.False(Frozen);
         Assert.Equal((speed1, speed2), (opponent1.Speed, opponent2.Speed));
         Assert.Equal(speed1, model.floats["speed"]);
-        Assert.Equal(1, RaceController.currnentLap);
+        Assert.Equal(1, RaceController.currentLap);
         Play("wait 2");
         Assert.Equal("Transform Bike", model.state);
         Assert.True(Shown("Race Timer"));
@@ -76,7 +76,7 @@ public class RaceTests
         Assert.False(Shown("RaceFinishHandler"));
         Assert.Equal(level != 3, Shown("Midway Blocks"));
         Play("LapCheckpointHandler OnTriggerEnter Player");
-        Assert.Equal(2, RaceController.currnentLap);
+        Assert.Equal(2, RaceController.currentLap);
         Assert.Equal("2", Text("Lap"));
         Assert.False(Shown("LapCheckpointHandler"));
         Play("RaceCPFinishActivator OnTriggerEnter Player");
