@@ -37,8 +37,7 @@ public class BikeSelectHandler : MonoBehaviour
             PlayerPrefs.SetInt("BikesUnlocked", 1);
             PlayerPrefs.SetInt("First Time", 2);
         }
-        // Text already is the component held by coins, so GetComponent returns the same object.
-        coins.GetComponent<Text>().text = PlayerPrefs.GetInt("Coins").ToString();
+        coins.text = PlayerPrefs.GetInt("Coins").ToString();
     }
 
     // Start is called before the first frame update

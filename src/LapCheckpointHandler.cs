@@ -13,7 +13,7 @@ public class LapCheckpointHandler : MonoBehaviour
             // Each checkpoint counts once, since it disables itself. The label is hard-set to "2",
             // so this fits a two-lap race with one such trigger.
             RaceController.currentLap++;
-            this.laps.transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<Text>().text = "2";
+            this.laps.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Text>().text = "2";
             gameObject.SetActive(false);
         }
     }

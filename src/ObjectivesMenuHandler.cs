@@ -36,12 +36,12 @@ public class ObjectivesMenuHandler : MonoBehaviour
         if (ModeHandler.isRace)
         {
             // The level index starts at 1, so 1 is subtracted for the array.
-            raceObjectives[LevelMenuHandler.raceLevelIndex - 1].gameObject.SetActive(true);
+            raceObjectives[LevelMenuHandler.raceLevelIndex - 1].SetActive(true);
 
         }
         else if (ModeHandler.isTimeMode)
         {
-            timeObjectives[LevelMenuHandler.timeLevelIndex - 1].gameObject.SetActive(true);
+            timeObjectives[LevelMenuHandler.timeLevelIndex - 1].SetActive(true);
         }
     }
 

@@ -29,7 +29,7 @@ public class PositionCalculationHandler : MonoBehaviour
             {
                 first = true;
                 second = false;
-                position.text = "1"; ;
+                position.text = "1";
                 finalPosition = 1;
             }
 

@@ -50,8 +50,8 @@ public class RaceTimerHandler : MonoBehaviour
 
             // These paths depend on the UI hierarchy: laps, position and the timer hold their Text
             // at fixed child indices.
-            laps.transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<Text>().text = "1";
-            position.transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<Text>().text = "3";
+            laps.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Text>().text = "1";
+            position.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Text>().text = "3";
 
             raceTimer.transform.GetChild(0).gameObject.GetComponent<Text>().text = "3";
             once = false;
